@@ -30,7 +30,6 @@ public class InAppPurchases : MonoBehaviour
 	{
 		itemToUnlock.isLocked = false;
 		PlayerPrefs.SetInt(itemToUnlock.id, 1);
-		PlayerPrefs.Save();
 
 		MakeupScreenPanel makeupScreen = FindObjectOfType<MakeupScreenPanel>();
 		if (makeupScreen != null)
@@ -43,6 +42,7 @@ public class InAppPurchases : MonoBehaviour
 		{
 			surprizeBox.RewardUser();
 		}
+		PlayerPrefs.Save();
 		GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.StoreCongratzPopUp);
 	}
 

@@ -8,13 +8,17 @@ public static class Billing
 
 	public static void Purchase(string productId, Action<bool> onPaid)
 	{
-		Console.WriteLine("[billing] purchase " + productId + (paidInTest ? ": paid" : ": not paid"));
-		onPaid(paidInTest);
+		Answer("purchase " + productId, onPaid);
 	}
 
 	public static void Restore(string productId, Action<bool> onPaid)
 	{
-		Console.WriteLine("[billing] restore " + productId + (paidInTest ? ": paid" : ": not paid"));
+		Answer("restore " + productId, onPaid);
+	}
+
+	static void Answer(string request, Action<bool> onPaid)
+	{
+		Console.WriteLine("[billing] " + request + (paidInTest ? ": paid" : ": not paid"));
 		onPaid(paidInTest);
 	}
 }

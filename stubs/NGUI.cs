@@ -98,12 +98,7 @@ public class TweenAlpha : UITweener
 
 public class TweenScale : UITweener
 {
-	public float from;
-	public float to = 1f;
-	public float scale;
-
 	protected override void Sample()
 	{
-		scale = from + (to - from) * tweenFactor;
 	}
 }

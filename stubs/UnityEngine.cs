@@ -212,7 +212,7 @@ namespace UnityEngine
 	/// </summary>
 	public static class Engine
 	{
-		public const float FrameTime = 1f / 30f;
+		const float FrameTime = 1f / 30f;
 
 		class Timer
 		{

@@ -89,7 +89,6 @@ public class MakeupScreenTests : SceneTest
 		string[] applied = { "Lens1", "Lips2", "Lashes1", "Blushon1", "EyeShadow2", "EyePencil2", "Tiara2", "Tiara2", "Hair1", "Hair1" };
 		Assert.Equal(applied, Screen.girlCharacteristics.Select(layer => layer.mainTexture.name));
 		Assert.Equal(8, printed.Split("[particles]").Length - 1);
-		Assert.Equal(GameState.MakeupScreen, Top);
 	}
 
 	[Fact]

@@ -19,6 +19,14 @@ public class GameManager : MonoBehaviour
 	public Dictionary<string, BaseItem> tiaraList;
 	public Dictionary<string, BaseItem> hairsList;
 
+	/// <summary>
+	/// The category list and the eight item lists.
+	/// </summary>
+	public Dictionary<string, BaseItem>[] AllLists
+	{
+		get { return new[] { categoriesList, eyeLensesList, lipsList, maskaraLashesList, blushonList, eyeShadowList, eyePencilList, tiaraList, hairsList }; }
+	}
+
 	void Awake()
 	{
 		Instance = this;

@@ -62,8 +62,7 @@ public class InAppPurchases : MonoBehaviour
 		{
 			return;
 		}
-		GameManager lists = GameManager.Instance;
-		foreach (Dictionary<string, BaseItem> list in new[] { lists.categoriesList, lists.eyeLensesList, lists.lipsList, lists.maskaraLashesList, lists.blushonList, lists.eyeShadowList, lists.eyePencilList, lists.tiaraList, lists.hairsList })
+		foreach (Dictionary<string, BaseItem> list in GameManager.Instance.AllLists)
 		{
 			foreach (BaseItem item in list.Values)
 			{

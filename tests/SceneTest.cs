@@ -53,7 +53,6 @@ public abstract class SceneTest
 
 	protected static BaseItem Item(string id)
 	{
-		GameManager lists = GameManager.Instance;
-		return new[] { lists.categoriesList, lists.eyeLensesList, lists.lipsList, lists.maskaraLashesList, lists.blushonList, lists.eyeShadowList, lists.eyePencilList, lists.tiaraList, lists.hairsList }.First(list => list.ContainsKey(id))[id];
+		return GameManager.Instance.AllLists.First(list => list.ContainsKey(id))[id];
 	}
 }

@@ -108,11 +108,11 @@ public class MakeupScreenPanel : BasePanel
 		tiaraShineTiming += Time.deltaTime;
 		if (tiaraShineTiming < 1f) 
 		{
-			tiaraShine.gameObject.GetComponent<UITexture>().alpha += 0.05f;
+			tiaraShine.GetComponent<UITexture>().alpha += 0.05f;
 		}
 		if(tiaraShineTiming > 1f)
 		{
-			tiaraShine.gameObject.GetComponent<UITexture>().alpha -= 0.05f;
+			tiaraShine.GetComponent<UITexture>().alpha -= 0.05f;
 		}
 		
 		if (tiaraShineTiming>2f) 
@@ -270,28 +270,28 @@ public class MakeupScreenPanel : BasePanel
 	/// </summary>
 	public void OnBlushonButtonClicked()
 	{
-		grids [0].gameObject.SetActive (false);
-		grids [1].gameObject.SetActive (false);
-		grids [2].gameObject.SetActive (false);
-		grids [3].gameObject.SetActive (true);
-		grids [4].gameObject.SetActive (false);
-		grids [5].gameObject.SetActive (false);
-		grids [6].gameObject.SetActive (false);
-		grids [7].gameObject.SetActive (false);
+		grids [0].SetActive (false);
+		grids [1].SetActive (false);
+		grids [2].SetActive (false);
+		grids [3].SetActive (true);
+		grids [4].SetActive (false);
+		grids [5].SetActive (false);
+		grids [6].SetActive (false);
+		grids [7].SetActive (false);
 	
 	}
 
 
 	public void OnLipstickButtonClicked()
 	{
-		grids[0].gameObject.SetActive(false);
-		grids[1].gameObject.SetActive(true);
-		grids[2].gameObject.SetActive(false);
-		grids[3].gameObject.SetActive(false);
-		grids[4].gameObject.SetActive(false);
-		grids[5].gameObject.SetActive(false);
-		grids[6].gameObject.SetActive(false);
-		grids[7].gameObject.SetActive(false);
+		grids[0].SetActive(false);
+		grids[1].SetActive(true);
+		grids[2].SetActive(false);
+		grids[3].SetActive(false);
+		grids[4].SetActive(false);
+		grids[5].SetActive(false);
+		grids[6].SetActive(false);
+		grids[7].SetActive(false);
 	
 
 
@@ -301,14 +301,14 @@ public class MakeupScreenPanel : BasePanel
 	public void OnLensesButtonClicked()
 	{
 		// Transitioning to the Lens Selection Grid
-		grids[0].gameObject.SetActive(true);
-		grids[1].gameObject.SetActive(false);
-		grids[2].gameObject.SetActive(false);
-		grids[3].gameObject.SetActive(false);
-		grids[4].gameObject.SetActive(false);
-		grids[5].gameObject.SetActive(false);
-		grids[6].gameObject.SetActive(false);
-		grids[7].gameObject.SetActive(false);
+		grids[0].SetActive(true);
+		grids[1].SetActive(false);
+		grids[2].SetActive(false);
+		grids[3].SetActive(false);
+		grids[4].SetActive(false);
+		grids[5].SetActive(false);
+		grids[6].SetActive(false);
+		grids[7].SetActive(false);
 	
 
 
@@ -590,7 +590,7 @@ public class MakeupScreenPanel : BasePanel
 			girlCharacteristics[9].MakePixelPerfect();
 
 			// Hides the default hair once a chosen style is shown.
-			hair.gameObject.SetActive(false);
+			hair.SetActive(false);
 
 		} 
 		else 

@@ -50,7 +50,7 @@ public class RateScript : BasePanel {
 		SoundManager.Instance.PlayButtonClickSound ();
 		// Each star's object name must be its number, such as "3"; any other name makes int.Parse
 		// throw.
-		int numberOfStars = int.Parse(star.gameObject.name);
+		int numberOfStars = int.Parse(star.name);
 		
 		Enable(numberOfStars);
 		currentStars = numberOfStars;

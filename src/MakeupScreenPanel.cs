@@ -372,8 +372,7 @@ public class MakeupScreenPanel : BasePanel
 
 		// Child 1 of the hair category is switched off when the tab is opened; UnlockNewCategory
 		// switches it back on when Category7 unlocks.
-		Transform nonChild = categories [6].transform.GetChild (1);
-		nonChild.gameObject.SetActive (false);
+		categories [6].transform.GetChild (1).gameObject.SetActive (false);
 			
 
 	}
@@ -390,8 +389,7 @@ public class MakeupScreenPanel : BasePanel
 		grids[7].SetActive(true);
 
 
-		Transform nonChild = categories [7].transform.GetChild (1);
-		nonChild.gameObject.SetActive (false);
+		categories [7].transform.GetChild (1).gameObject.SetActive (false);
 	
 
 
@@ -740,13 +738,11 @@ public class MakeupScreenPanel : BasePanel
 		if (id == "Category7") 
 		{
 
-			Transform nonChild = categories [6].transform.GetChild (1);
-			nonChild.gameObject.SetActive (true);
+			categories [6].transform.GetChild (1).gameObject.SetActive (true);
 		}
 		if (id == "Category8") 
 		{
-			Transform nonChild = categories [7].transform.GetChild (1);
-			nonChild.gameObject.SetActive (true);
+			categories [7].transform.GetChild (1).gameObject.SetActive (true);
 
 		}
 	}

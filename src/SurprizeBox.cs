@@ -27,18 +27,16 @@ public class SurprizeBox : MonoBehaviour {
 
 		itemsToUnlockCount = itemsToUnlock.Count;
 	
-		int nextItemIndex = 0;
 		//Get Next Item
-		int i = 0;
-		// i stops at the first locked item; if all are unlocked it ends at the count, and the icon
-		// then stays hidden.
-		for (; i < itemsToUnlockCount; i++)
+		int nextItemIndex = 0;
+		// The index stops at the first locked item; if all are unlocked it ends at the count, and the
+		// icon then stays hidden.
+		for (; nextItemIndex < itemsToUnlockCount; nextItemIndex++)
 		{
-			if (itemsToUnlock [i].isLocked) {
+			if (itemsToUnlock [nextItemIndex].isLocked) {
 				break;
 			}
 		}
-		nextItemIndex = i;
 
 		PlayerPrefs.SetInt ("SBOX_ITEMS", nextItemIndex);
 		PlayerPrefs.Save ();
@@ -89,14 +87,12 @@ public class SurprizeBox : MonoBehaviour {
 		// Starts the search at the stored index. Items before it that are still locked are not
 		// offered again.
 		int nextItemIndex = PlayerPrefs.GetInt ("SBOX_ITEMS", 0);
-		int i = nextItemIndex;
-		for (; i < itemsToUnlockCount; i++)
+		for (; nextItemIndex < itemsToUnlockCount; nextItemIndex++)
 		{
-			if (itemsToUnlock [i].isLocked) {
+			if (itemsToUnlock [nextItemIndex].isLocked) {
 				break;
 			}
 		}
-		nextItemIndex = i;
 		PlayerPrefs.SetInt ("SBOX_ITEMS",nextItemIndex);
 		PlayerPrefs.Save ();
 		if (nextItemIndex < itemsToUnlockCount) {

@@ -404,14 +404,14 @@ public class MakeupScreenPanel : BasePanel
 	/// The clicked object's name is both the dictionary key and the Resources file name, so the two
 	/// must match exactly. An unknown name throws KeyNotFoundException.
 	/// </summary>
-	public void OnLensItemClicked(GameObject name)
+	public void OnLensItemClicked(GameObject item)
 	{
-		itemToUnlock = GameManager.Instance.eyeLensesList[name.name];
+		itemToUnlock = GameManager.Instance.eyeLensesList[item.name];
 		if (!itemToUnlock.isLocked) 
 		{
 
 			EmitShineParticles.Instance.EmitTheParticles();
-			girlCharacteristics[0].mainTexture = Resources.Load<Texture>("Lenses/"+name.name);
+			girlCharacteristics[0].mainTexture = Resources.Load<Texture>("Lenses/"+item.name);
 			girlCharacteristics[0].MakePixelPerfect();
 
 		} 
@@ -419,7 +419,7 @@ public class MakeupScreenPanel : BasePanel
 		{
 			InAppPurchases.Instance.itemToUnlock=itemToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Lens";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("Lenses/"+name.name);
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("Lenses/"+item.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 
@@ -427,15 +427,15 @@ public class MakeupScreenPanel : BasePanel
 
 	}
 
-	public void OnLipsItemClicked(GameObject name)
+	public void OnLipsItemClicked(GameObject item)
 	{
 
-		itemToUnlock = GameManager.Instance.lipsList[name.name];
+		itemToUnlock = GameManager.Instance.lipsList[item.name];
 		if (!itemToUnlock.isLocked) 
 		{
 			
 			EmitShineParticles.Instance.EmitTheParticles();
-			girlCharacteristics[1].mainTexture = Resources.Load<Texture>("Lips/"+name.name);
+			girlCharacteristics[1].mainTexture = Resources.Load<Texture>("Lips/"+item.name);
 			girlCharacteristics[1].MakePixelPerfect();
 
 		} 
@@ -443,7 +443,7 @@ public class MakeupScreenPanel : BasePanel
 		{
 			InAppPurchases.Instance.itemToUnlock=itemToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Lip";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("Lips/"+name.name);
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("Lips/"+item.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 
@@ -453,15 +453,15 @@ public class MakeupScreenPanel : BasePanel
 
 	}
 
-	public void OnMaskaraLashesItemClicked(GameObject name)
+	public void OnMaskaraLashesItemClicked(GameObject item)
 	{
 		
-		itemToUnlock = GameManager.Instance.maskaraLashesList[name.name];
+		itemToUnlock = GameManager.Instance.maskaraLashesList[item.name];
 		if (!itemToUnlock.isLocked) 
 		{
 			
 			EmitShineParticles.Instance.EmitTheParticles();
-			girlCharacteristics[2].mainTexture = Resources.Load<Texture>("Lashes/"+name.name);
+			girlCharacteristics[2].mainTexture = Resources.Load<Texture>("Lashes/"+item.name);
 			girlCharacteristics[2].MakePixelPerfect();
 
 		} 
@@ -469,21 +469,21 @@ public class MakeupScreenPanel : BasePanel
 		{
 			InAppPurchases.Instance.itemToUnlock=itemToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Maskara";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("Lashes/"+name.name);
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("Lashes/"+item.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 
 
 	}
 
-	public void OnBlushonItemClicked(GameObject name)
+	public void OnBlushonItemClicked(GameObject item)
 	{
-		itemToUnlock = GameManager.Instance.blushonList[name.name];
+		itemToUnlock = GameManager.Instance.blushonList[item.name];
 		if (!itemToUnlock.isLocked) 
 		{
 			
 			EmitShineParticles.Instance.EmitTheParticles();
-			girlCharacteristics[3].mainTexture = Resources.Load<Texture>("Blushon/"+name.name);
+			girlCharacteristics[3].mainTexture = Resources.Load<Texture>("Blushon/"+item.name);
 			girlCharacteristics[3].MakePixelPerfect();
 
 		} 
@@ -491,7 +491,7 @@ public class MakeupScreenPanel : BasePanel
 		{
 			InAppPurchases.Instance.itemToUnlock=itemToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Blushon";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("Blushon/"+name.name);
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("Blushon/"+item.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 
@@ -501,14 +501,14 @@ public class MakeupScreenPanel : BasePanel
 
 	}
 
-	public void OnEyeShadowItemClicked(GameObject name)
+	public void OnEyeShadowItemClicked(GameObject item)
 	{
-		itemToUnlock = GameManager.Instance.eyeShadowList[name.name];
+		itemToUnlock = GameManager.Instance.eyeShadowList[item.name];
 		if (!itemToUnlock.isLocked) 
 		{
 			
 			EmitShineParticles.Instance.EmitTheParticles();
-			girlCharacteristics[4].mainTexture = Resources.Load<Texture>("EyeShadow/"+name.name);
+			girlCharacteristics[4].mainTexture = Resources.Load<Texture>("EyeShadow/"+item.name);
 			// Only eye shadow and hair reveal the Next button, so the player must apply one of
 			// them before moving on.
 			nextButton.SetActive(true);
@@ -519,19 +519,19 @@ public class MakeupScreenPanel : BasePanel
 		{
 			InAppPurchases.Instance.itemToUnlock=itemToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Eye Shadow";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("EyeShadow/"+name.name);
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("EyeShadow/"+item.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 	}
 
-	public void OnEyePencilItemClicked(GameObject name)
+	public void OnEyePencilItemClicked(GameObject item)
 	{
-		itemToUnlock = GameManager.Instance.eyePencilList[name.name];
+		itemToUnlock = GameManager.Instance.eyePencilList[item.name];
 		if (!itemToUnlock.isLocked) 
 		{
 
 			EmitShineParticles.Instance.EmitTheParticles();
-			girlCharacteristics[5].mainTexture = Resources.Load<Texture>("EyePencil/"+name.name);
+			girlCharacteristics[5].mainTexture = Resources.Load<Texture>("EyePencil/"+item.name);
 			girlCharacteristics[5].MakePixelPerfect();
 
 		} 
@@ -539,7 +539,7 @@ public class MakeupScreenPanel : BasePanel
 		{
 			InAppPurchases.Instance.itemToUnlock=itemToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Eye Pencil";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("EyePencil/"+name.name);
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("EyePencil/"+item.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 
@@ -547,18 +547,18 @@ public class MakeupScreenPanel : BasePanel
 
 	}
 
-	public void OnTiaraItemClicked(GameObject name)
+	public void OnTiaraItemClicked(GameObject item)
 	{
 
-		itemToUnlock = GameManager.Instance.tiaraList[name.name];
+		itemToUnlock = GameManager.Instance.tiaraList[item.name];
 		if (!itemToUnlock.isLocked) 
 		{
 			
 			EmitShineParticles.Instance.EmitTheParticles();
-			girlCharacteristics[6].mainTexture = Resources.Load<Texture>("TiaraFrame1/"+name.name);
+			girlCharacteristics[6].mainTexture = Resources.Load<Texture>("TiaraFrame1/"+item.name);
 			girlCharacteristics[6].MakePixelPerfect();
 
-			girlCharacteristics[7].mainTexture = Resources.Load<Texture>("TiaraFrame2/"+name.name);
+			girlCharacteristics[7].mainTexture = Resources.Load<Texture>("TiaraFrame2/"+item.name);
 			girlCharacteristics[7].MakePixelPerfect();
 
 		} 
@@ -567,23 +567,23 @@ public class MakeupScreenPanel : BasePanel
 			InAppPurchases.Instance.itemToUnlock=itemToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Tiara";
 			// The unlock popup previews the second tiara frame only.
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("TiaraFrame2/"+name.name);
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("TiaraFrame2/"+item.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 
 	}
 
-	public void OnHairItemClicked(GameObject name)
+	public void OnHairItemClicked(GameObject item)
 	{
-		itemToUnlock = GameManager.Instance.hairsList[name.name];
+		itemToUnlock = GameManager.Instance.hairsList[item.name];
 		if (!itemToUnlock.isLocked) 
 		{
 
 			EmitShineParticles.Instance.EmitTheParticles();
-			girlCharacteristics[8].mainTexture = Resources.Load<Texture>("HairFront/"+name.name);
+			girlCharacteristics[8].mainTexture = Resources.Load<Texture>("HairFront/"+item.name);
 			girlCharacteristics[8].MakePixelPerfect();
 
-			girlCharacteristics[9].mainTexture = Resources.Load<Texture>("HairBack/"+name.name);
+			girlCharacteristics[9].mainTexture = Resources.Load<Texture>("HairBack/"+item.name);
 			nextButton.SetActive(true);
 			girlCharacteristics[9].MakePixelPerfect();
 
@@ -595,7 +595,7 @@ public class MakeupScreenPanel : BasePanel
 		{
 			InAppPurchases.Instance.itemToUnlock=itemToUnlock;
 			InAppPurchases.Instance.itemToUnlockText = "Hair";
-			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("HairFront/"+name.name);
+			InAppPurchases.Instance.itemToUnlockTexture = Resources.Load<Texture>("HairFront/"+item.name);
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
 

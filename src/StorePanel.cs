@@ -18,10 +18,6 @@ public class StorePanel : BasePanel
 	public Texture watchButtonGreyed;
 	public Texture buyButtonGreyed;
 
-	public StorePanel()
-	{
-	}
-
 	void Awake()
 	{
 		categoriesList = new List<BaseItem>();
